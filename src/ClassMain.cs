@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using OnLineLive.XML;
 using OnLineLive.DBF;
@@ -51,6 +52,25 @@ namespace OnLineLive
                 XML.Contants.APP_CONFY_MUTE = true;
             else
                 XML.Contants.APP_CONFY_MUTE = false;
+            //=============
+            //COLORS (FormOptions), a missing value keeps the default
+            string color = LoadDataFromSetup.getSetupData(setupColor.frameBackColor.ToString());
+            if (color != null)
+                RadiosStructure.APP_BACKCOLOR_FRAME = Color.FromArgb(int.Parse(color));
+            color = LoadDataFromSetup.getSetupData(setupColor.bodyBackColor.ToString());
+            if (color != null)
+                RadiosStructure.APP_BACKCOLOR_BODY = Color.FromArgb(int.Parse(color));
+        }
+        /// <summary>
+        /// Opens a web address in the desktop's default browser. Mono's shell execute of a URL
+        /// finds xdg-open but never starts it, so under Mono xdg-open is started by name.
+        /// </summary>
+        public static void openWebPage(string url)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + url + "\"");
+            else
+                System.Diagnostics.Process.Start(url);
         }
         /// <summary>
         /// El punto de entrada principal para la aplicación.
@@ -91,7 +111,7 @@ namespace OnLineLive
             //Go!!
             if (Agreed)
             {
-                Application.Run(new FormMainFull());
+                Application.Run(new FormMain());
             }
         }
     }

@@ -469,7 +469,7 @@ namespace OnLineLive
 
 			// Adult items need registration first (checked above), then the PIN when blocking is
 			// on.
-			if(RadiosStructure.APP_USER_BLOCK && table.IndexOf("Adult")>-1)
+			if(Contants.APP_USER_BLOCK_ADULT && table.IndexOf("Adult")>-1)
 			{
 				FormPIN formPIN = new FormPIN();
 				if(formPIN.ShowDialog()!=DialogResult.OK)
@@ -502,7 +502,7 @@ namespace OnLineLive
 				Uri siteUri = GetWebSiteUri(address);
 				if(siteUri!=null)
 				{
-					System.Diagnostics.Process.Start(siteUri.AbsoluteUri);
+					ClassMain.openWebPage(siteUri.AbsoluteUri);
 				}
 				this.userControlBottom1.user_setOtherData(e.Node.Text,address,resume,schedule);
 				return;
@@ -652,6 +652,9 @@ namespace OnLineLive
 		{
 			// Opens the guide at start-up, which also counts as one "Real" click.
 			userControlTopMenu1_User_Event_ToolClickButtom(null ,null, "Real");
+			this.userControlTopMenu1.User_repaint();
+			this.userControlMenuLeft1.User_repaint();
+			this.userControlBottom1.User_repaint();
 			this.userControlBottom1.user_setVolume(this.axWindowsMediaPlayer1.settings.volume);
 		}
 
@@ -700,7 +703,7 @@ namespace OnLineLive
 			// mySource still holds the original extension.
 			if(myURL.IndexOf("Adult")>-1)
 			{
-				if(RadiosStructure.APP_USER_BLOCK)
+				if(Contants.APP_USER_BLOCK_ADULT)
 				{
 					e.cancel = true;
 					MessageBox.Show("Adult Content Is Block");

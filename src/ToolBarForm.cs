@@ -1,7 +1,5 @@
 namespace OnLineLive
 {
-    using DBControl;
-    using DBControl.XML;
     using System;
     using System.Windows.Forms;
 

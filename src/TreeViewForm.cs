@@ -1,10 +1,6 @@
 namespace OnLineLive
 {
-    using DBControl;
-    using DBControl.XML;
     using onlineliveControls;
-    using onlineliveControls.ConstParameter.XML;
-    using onlineliveControls.DataBase.Entity.XML;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 

@@ -10,17 +10,6 @@ namespace OnLineLive
     using WMPLib;
     using onlineliveControls;
 
-    #region handles
-    #region eventhandler user methods
-    //delegado para usar el evento del clik de los botones
-    public delegate void ClickButtonEventHandler(string stationState);
-
-    //delegado para usar el evento del clik del slider del volumen
-    public delegate void ClickVolumeEventHandler(int vol);
-
-    #endregion
-
-    #endregion
     /// <summary>
     /// Summary description for UserControlBottom.
     /// </summary>
@@ -523,7 +512,7 @@ namespace OnLineLive
             if (!Uri.TryCreate(address, UriKind.Absolute, out uri))
                 Uri.TryCreate("http://" + address, UriKind.Absolute, out uri);
             if (uri != null && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
-                Process.Start(uri.AbsoluteUri);
+                ClassMain.openWebPage(uri.AbsoluteUri);
         }
 
         #endregion

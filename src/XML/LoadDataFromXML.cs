@@ -603,6 +603,7 @@ namespace OnLineLive.XML
 				String table = RadiosStructure.TABLE_ONDEMAND_NAME;
 				if ( sfile == RadiosStructure.APP_FILE_NAME_RADIO ) table = RadiosStructure.TABLE_RADIO_NAME;
 				if ( sfile == RadiosStructure.APP_FILE_NAME_TV ) table = RadiosStructure.TABLE_TV_NAME;
+				if ( sfile == RadiosStructure.APP_FILE_NAME_FAVORITES ) table = RadiosStructure.TABLE_FAVORITES_NAME;
 				if ( sfile == RadiosStructure.APP_FILE_NAME_GAMES ) table = RadiosStructure.TABLE_ONDEMAND_GAMES;
 				if ( sfile == RadiosStructure.APP_FILE_NAME_WEBS ) table = RadiosStructure.TABLE_ONDEMAND_WEBS;
 				if ( table.Equals("") ) return null;

@@ -28,6 +28,33 @@ namespace OnLineLive.XML
         static string APP_LOCAL_FILE_NAME_GAMES = Application.StartupPath + @"\OnLineLiveGames5.xml";
         static string APP_LOCAL_FILE_NAME_WEBS = Application.StartupPath + @"\OnLineLiveWebs5.xml";
         /// <summary>
+        /// Makes sure ds holds the table with every catalogue column, so that a file without that
+        /// table yet reads as an empty table that rows can be added to.
+        /// </summary>
+        public static void checkColunms(string table, DataSet ds)
+        {
+            _checkColunms(table, ds, new string[] { RadiosStructure.TABLE_COLUMNS_NAME, RadiosStructure.TABLE_COLUMNS_URL,
+                RadiosStructure.TABLE_COLUMNS_COUNTRY, RadiosStructure.TABLE_COLUMNS_RESUME, RadiosStructure.TABLE_COLUMNS_ADDRESS,
+                RadiosStructure.TABLE_COLUMNS_GENRE, RadiosStructure.TABLE_COLUMNS_VER, RadiosStructure.TABLE_COLUMNS_SCHEDULE });
+        }
+        /// <summary>
+        /// The same for the setup table, which keeps a value under each name.
+        /// </summary>
+        public static void checkColunmsSetup(string table, DataSet ds)
+        {
+            _checkColunms(table, ds, new string[] { RadiosStructure.TABLE_COLUMNS_NAME, RadiosStructure.TABLE_COLUMNS_VER });
+        }
+        private static void _checkColunms(string table, DataSet ds, string[] columns)
+        {
+            if (!ds.Tables.Contains(table))
+                ds.Tables.Add(table);
+            foreach (string column in columns)
+            {
+                if (!ds.Tables[table].Columns.Contains(column))
+                    ds.Tables[table].Columns.Add(column);
+            }
+        }
+        /// <summary>
         /// Re-Create the 2 Files of the application with the Database of channels.
         /// </summary>
         public static void createFiles()
@@ -73,7 +100,7 @@ namespace OnLineLive.XML
                 newDataRow[DBF_Channel.ID.ToString()] = entity.id;
                 newDataRow[DBF_Channel.Name.ToString()] = entity.Name;
                 newDataRow[DBF_Channel.resume.ToString()] = entity.resume;
-                string enUrlPlay = Cryptography.CryptionXML.Encrypt(entity.urlPlay);
+                string enUrlPlay = Cryption.Encrypt(entity.urlPlay);
                 newDataRow[DBF_Channel.urlPlay.ToString()] = enUrlPlay;
                 newDataRow[DBF_Channel.UrlSchedule.ToString()] = entity.UrlSchedule;
                 newDataRow[DBF_Channel.UrlWeb.ToString()] = entity.UrlWeb;
@@ -187,7 +214,7 @@ namespace OnLineLive.XML
                         entity.FK_Type = int.Parse(infoRow[DBF_Channel.FK_Type.ToString()].ToString());
                         entity.Ver = newVer;
                         entity.Name = infoRow[DBF_Channel.Name.ToString()].ToString();
-                        string deUrlPlay = Cryptography.CryptionXML.Decrypt(infoRow[DBF_Channel.urlPlay.ToString()].ToString());
+                        string deUrlPlay = Cryption.Decrypt(infoRow[DBF_Channel.urlPlay.ToString()].ToString());
                         entity.urlPlay = deUrlPlay;
                         entity.UrlSchedule = infoRow[DBF_Channel.UrlSchedule.ToString()].ToString();
                         entity.UrlWeb = infoRow[DBF_Channel.UrlWeb.ToString()].ToString();
