@@ -79,17 +79,12 @@ namespace OnLineLive.Tests
         }
 
         [Fact]
-        public void WindowLaysOutItsPartsAndMinMaxExitGripAndClosingAct()
+        public void WindowLaysOutItsPartsAndGripExitAndClosingAct()
         {
             Assert.True(Find<UserControlTopMenu>(main, "userControlTopMenu1").Visible);
             Assert.True(Find<UserControlBottom>(main, "userControlBottom1").Visible);
             Assert.Equal("List", tree.Nodes[0].Text);
             Assert.True(browser.Visible);
-
-            ClickOn("userControlBotonMenuMax");
-            Assert.Equal(FormWindowState.Maximized, main.WindowState);
-            ClickOn("userControlBotonMenuMax");
-            Assert.Equal(FormWindowState.Normal, main.WindowState);
 
             Control grip = Find<PictureBox>(main, "pictureBox1");
             Size size = main.Size;

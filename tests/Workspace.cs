@@ -45,7 +45,7 @@ namespace OnLineLive.Tests
             return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "../stubs", name));
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             foreach (Timer timer in answers)
                 timer.Dispose();

@@ -711,6 +711,7 @@ namespace OnLineLive.XML
 			sWriter.BaseStream.Seek(0, System.IO.SeekOrigin.End);
 			sWriter.Write(retval);
 			sWriter.Flush();
+			sWriter.Close();
 		}
 		static private string jobs_getList(String sfile, string country) 
 		{
