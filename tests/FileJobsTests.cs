@@ -55,10 +55,10 @@ namespace OnLineLive.Tests
             GameDataFromXML.LoadFolder_Local(files, "clips");
             Assert.Equal(2, files.Nodes.Count);
 
-            WriteTable(RadiosStructure.APP_FILE_NAME_LOCAL, "LOCAL", new[] { "name", "url" }, new[] { "Home Radio", "http://192.0.2.1/live" });
+            WriteTable(RadiosStructure.APP_FILE_NAME_LOCAL, "LOCAL", new[] { "name", "url" }, new[] { "Home Radio", "http://home.example/live" });
             TreeNode stations = new TreeNode();
             Assert.Equal(1, DataLocalFromXML.LoadFromXML_Local(stations));
-            Assert.Equal("http://192.0.2.1/live", stations.Nodes[0].Tag);
+            Assert.Equal("http://home.example/live", stations.Nodes[0].Tag);
             LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_ONDEMAND_GAMES, "Puzzle", "http://games.example/puzzle.htm", "", "", "", "", "");
             TreeNode games = new TreeNode();
             Assert.Equal(1, GameDataFromXML.LoadFromXML_Local(games));
