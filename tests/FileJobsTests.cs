@@ -1,6 +1,7 @@
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using Microsoft.Win32;
 using OnLineLive.Basura;
 using OnLineLive.LocalMedia;
@@ -50,9 +51,9 @@ namespace OnLineLive.Tests
             ClassLoadTreeView.loadAllFolderForPath(disk, folder);
             Assert.Equal("-1#" + Path.Combine(folder, "clips"), disk.Nodes[0].Tag);
             TreeNode files = new TreeNode();
-            DataLocalFromXML.LoadFolder_Local(files, "clips");
+            Assert.Equal(1, DataLocalFromXML.LoadFolder_Local(files, "clips"));
             Assert.Equal("one.wmv", LoadDataFromXML.parseXMLField(files.Nodes[0].Tag.ToString(), RadiosStructure.TABLE_COLUMNS_NAME));
-            GameDataFromXML.LoadFolder_Local(files, "clips");
+            Assert.Equal(1, GameDataFromXML.LoadFolder_Local(files, "clips"));
             Assert.Equal(2, files.Nodes.Count);
 
             WriteTable(RadiosStructure.APP_FILE_NAME_LOCAL, "LOCAL", new[] { "name", "url" }, new[] { "Home Radio", "http://home.example/live" });
@@ -70,12 +71,18 @@ namespace OnLineLive.Tests
         {
             Contants.APP_FILE_ASX = Path.Combine(folder, "play.asx");
             Contants.APP_FILE_PLAYLISTASX = Path.Combine(folder, "playList.asx");
+            CreateASXFile.user_CreateASXFile("mms://tv.example/first");
             CreateASXFile.user_CreateASXFile("mms://tv.example/sky");
+            CreateASXFile.user_CreateASXFileForPlayList(new[] { "mms://tv.example/old" });
             CreateASXFile.user_CreateASXFileForPlayList(new[] { "mms://tv.example/a", "mms://tv.example/b" });
-            Assert.Contains("<ref href=\"mms://tv.example/sky\" />", File.ReadAllText(Contants.APP_FILE_ASX));
-            string playList = File.ReadAllText(Contants.APP_FILE_PLAYLISTASX);
-            Assert.Equal(2, playList.Split(new[] { "<ENTRY>" }, System.StringSplitOptions.None).Length - 1);
-            Assert.Contains("mms://tv.example/b", playList);
+            XmlDocument play = new XmlDocument();
+            play.Load(Contants.APP_FILE_ASX);
+            Assert.Equal("mms://tv.example/sky", play.SelectSingleNode("/ASX/ENTRY/ref/@href").Value);
+            XmlDocument playList = new XmlDocument();
+            playList.Load(Contants.APP_FILE_PLAYLISTASX);
+            XmlNodeList refs = playList.SelectNodes("/ASX/ENTRY/ref/@href");
+            Assert.Equal(new[] { "mms://tv.example/a", "mms://tv.example/b" }, new[] { refs[0].Value, refs[1].Value });
+            Assert.Equal(2, refs.Count);
         }
 
         [Fact]
@@ -130,7 +137,7 @@ namespace OnLineLive.Tests
             string[] names = new string[found.Nodes.Count];
             for (int i = 0; i < names.Length; i++)
                 names[i] = found.Nodes[i].Text;
-            Assert.Equal(new[] { "Chip Talk", "Daily Paper", "Radio One", "Sky News", "Sky News Two" }, names);
+            Assert.Equal(new[] { "Chip Talk", "Daily Paper", "Radio One", "Sky News", "TF Un" }, names);
             Assert.Contains("<url>mms://radio.example/live<", found.Nodes[2].Tag.ToString());
             Assert.Contains("<Resume>Hits all day<", found.Nodes[2].Tag.ToString());
         }

@@ -48,11 +48,10 @@ namespace OnLineLive.Basura
 
 					if(found)
 					{
-						// The channel is saved only when searchForChannel returns non-null for
-						// this url.
+						// The channel is saved only when its url is not in the TV catalogue yet.
 						string yy = LoadDataFromXML.searchForChannel(url,RadiosStructure.TABLE_TV_NAME);
 
-						if(yy!=null)
+						if(yy==null)
 						{
 							LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_TV_NAME,name,url,country,web,des,"General","");
 							found=false;

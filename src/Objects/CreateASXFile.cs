@@ -27,7 +27,7 @@ namespace OnLineLive.Objects
                 if (File.Exists(FileName))
                 {
                 
-                    fs = new FileStream(FileName, FileMode.OpenOrCreate, FileAccess.Write);
+                    fs = new FileStream(FileName, FileMode.Create, FileAccess.Write);
                 }
                 else
                 {

@@ -82,7 +82,7 @@ namespace OnLineLive.XML
 
                 fillNode.Nodes.Add(folderNode);
             }
-            return 5;
+            return dramaFiles.Length;
         }
     }
 }

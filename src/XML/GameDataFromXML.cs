@@ -66,7 +66,8 @@ namespace OnLineLive.XML
 		{
 			DirectoryInfo dir = new DirectoryInfo(path);
 
-			foreach(FileInfo f in dir.GetFiles("*.*"))
+			FileInfo[] files = dir.GetFiles("*.*");
+			foreach(FileInfo f in files)
 			{
 				TreeNode node = new TreeNode();
 				string fileName = f.Name;
@@ -78,7 +79,7 @@ namespace OnLineLive.XML
 				node.SelectedImageIndex = 1;
 				fillNode.Nodes.Add(node);
 			}
-			return 5;
+			return files.Length;
 		}
 	}
 }
