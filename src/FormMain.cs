@@ -370,12 +370,14 @@ namespace OnLineLive
 							else
 								this.userControlMenuLeft1.USER_reloadData();
 						}
+						formItemEdit.Dispose();
 					}
 				}
 				if(buttonTag.Equals("About"))
 				{
 					FormAbout formAbout = new FormAbout();
 					formAbout.ShowDialog();
+					formAbout.Dispose();
 				}
 				if(buttonTag.Equals("New"))
 				{
@@ -384,6 +386,7 @@ namespace OnLineLive
 					{
 						this.userControlMenuLeft1.USER_reloadData();
 					}
+					formNewItem.Dispose();
 				}
 				if(buttonTag.Equals("Web"))
 				{
@@ -392,6 +395,7 @@ namespace OnLineLive
 					{
 						this.userControlMenuLeft1.USER_reloadData();
 					}
+					formWeb.Dispose();
 				}
 				if(buttonTag.Equals("Remove"))
 				{
@@ -420,6 +424,7 @@ namespace OnLineLive
 						this.userControlMenuLeft1.User_repaint();
 						this.userControlBottom1.User_repaint();
 					}
+					formOptions.Dispose();
 				}
 				if(buttonTag.Equals("AddFavorites"))
 				{
@@ -439,8 +444,10 @@ namespace OnLineLive
 					return;
 				}//Add Favorites
 			}
-			catch
-			{};
+			catch(Exception ex)
+			{
+				MessageBox.Show(this,ex.Message,"Onlinelive");
+			}
 		}
 		private void userControlMenuLeft1_User_Event_TreeClickButtom(object sender, TreeViewEventArgs e)
 		{
@@ -471,7 +478,7 @@ namespace OnLineLive
 			// on.
 			if(Contants.APP_USER_BLOCK_ADULT && table.IndexOf("Adult")>-1)
 			{
-				FormPIN formPIN = new FormPIN();
+				using(FormPIN formPIN = new FormPIN())
 				if(formPIN.ShowDialog()!=DialogResult.OK)
 				{
 					return;
@@ -579,7 +586,7 @@ namespace OnLineLive
 			}
 			if(buttonTag.Equals("Full"))
 			{
-				if(this.axWindowsMediaPlayer1.uiMode=="full" )
+				if(this.axWindowsMediaPlayer1.fullScreen)
 				{
 					this.axWindowsMediaPlayer1.fullScreen = false;
 					return;
@@ -699,8 +706,7 @@ namespace OnLineLive
 			mySource = mySource.Substring(mySource.Length-4,4);
 			mySource = mySource.ToLower();
 			// When blocking is off, the original request is cancelled and the adult guide is
-			// opened instead. myURL then holds the guide address for the checks below, while
-			// mySource still holds the original extension.
+			// opened instead. A media link still goes to the player below.
 			if(myURL.IndexOf("Adult")>-1)
 			{
 				if(Contants.APP_USER_BLOCK_ADULT)
@@ -710,9 +716,8 @@ namespace OnLineLive
 					return;
 
 				}
-				myURL = RadiosStructure.APP_ONLINE_MEDIAGUIDE_ADULTFULL;
 				e.cancel=true;
-				this.axWebBrowser1.Navigate(myURL);
+				this.axWebBrowser1.Navigate(RadiosStructure.APP_ONLINE_MEDIAGUIDE_ADULTFULL);
 			}
 			string realsource = "";
 			if(myURL.Length>3)

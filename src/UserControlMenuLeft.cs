@@ -179,6 +179,7 @@ namespace OnLineLive
             {
                 FormSearch formSearch = new FormSearch();
                 formSearch.ShowDialog(this);
+                formSearch.Dispose();
             }
             else
             {

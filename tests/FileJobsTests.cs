@@ -99,7 +99,7 @@ namespace OnLineLive.Tests
                 new ClassRegisterFilesType().checkAndRegistreFiles(".olltest,.olltaken");
                 Assert.Equal("Onlinelive.Media", Registry.ClassesRoot.OpenSubKey(".olltest").GetValue(""));
                 Assert.Equal("Other.Player", Registry.ClassesRoot.OpenSubKey(".olltaken").GetValue(""));
-                Assert.Equal(Application.ExecutablePath + " %1",
+                Assert.Equal("\"" + Application.ExecutablePath + "\" \"%1\"",
                     Registry.ClassesRoot.OpenSubKey(@"Onlinelive.Media\shell\Open\command").GetValue(""));
             }
             finally
@@ -121,12 +121,17 @@ namespace OnLineLive.Tests
             new ClassLoadPaper().processData("papers.htm", "Spain");
 
             File.WriteAllText("radios.htm", "<td class=\"cell\"><a href=\"http://www.radio.example/\"><b>Radio One</b></a></td>\n"
-                + "x\nx\nx\n<td>Windows Media</td>\nx\n<td><a href=\"mms://radio.example/live\">Listen</a></td>\nx\n<td class=\"d\">Hits all day</td>\n");
+                + "x\nx\nx\n<td>Windows Media</td>\nx\n<td><a href=\"mms://radio.example/live\">Listen</a></td>\nx\n<td class=\"d\">Hits all day</td>\n"
+                + "<td class=\"cell\"><a href=\"http://www.jazz.example/\"><b>Radio Jazz</b></a></td>\n"
+                + "x\nx\nx\n<td>Windows Media</td>\nx\n<td><a href=\"mms://radio.example/jazz\">Listen</a></td>\nx\n<td class=\"d\">Jazz all night\n</td>\n"
+                + "<td class=\"cell\"><a href=\"http://www.cut.example/\"><b>Radio Cut</b></a></td>\nx\n");
             new ClassLoadRadios().processData("radios.htm", "Spain");
 
             LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_TV_NAME, "Sky News", "mms://tv.example/sky", "Spain", "", "", "News", "");
             File.WriteAllText("tv.txt", "#Spain\nx\nhttp://www.sky.example/ target=\"TV\"> Sky News Two\nx\nmms://tv.example/sky\nx\nNews\n"
-                + "#France\nx\nhttp://www.tf.example/ target=\"TV\"> TF Un\nx\nmms://tv.example/tf\nx\nNews\n");
+                + "#France\nx\nhttp://www.tf.example/ target=\"TV\"> TF Un\nx\nmms://tv.example/tf\nx\nNews\n#Italy\nx\n");
+            new ClassLoadTV().processData("tv.txt");
+            File.WriteAllText("tv.txt", "#Italy\nx\nhttp://www.rai.example/ target=\"TV\"> Rai Uno\nx\nmms://tv.example/rai\nx\nNews");
             new ClassLoadTV().processData("tv.txt");
 
             TreeNode found = new TreeNode();
@@ -137,9 +142,11 @@ namespace OnLineLive.Tests
             string[] names = new string[found.Nodes.Count];
             for (int i = 0; i < names.Length; i++)
                 names[i] = found.Nodes[i].Text;
-            Assert.Equal(new[] { "Chip Talk", "Daily Paper", "Radio One", "Sky News", "TF Un" }, names);
-            Assert.Contains("<url>mms://radio.example/live<", found.Nodes[2].Tag.ToString());
-            Assert.Contains("<Resume>Hits all day<", found.Nodes[2].Tag.ToString());
+            Assert.Equal(new[] { "Chip Talk", "Daily Paper", "Radio Jazz", "Radio One", "Rai Uno", "Sky News", "TF Un" }, names);
+            Assert.Contains("<url>mms://radio.example/live<", found.Nodes[3].Tag.ToString());
+            Assert.Contains("<Resume>Hits all day<", found.Nodes[3].Tag.ToString());
+            Assert.Contains("<Resume>Jazz all night<", found.Nodes[2].Tag.ToString());
+            Assert.Equal("News", LoadDataFromXML.parseXMLField(found.Nodes[4].Tag.ToString(), RadiosStructure.TABLE_COLUMNS_RESUME));
         }
 
         [Fact]

@@ -209,6 +209,8 @@ namespace OnLineLive.Tests
         {
             browser.Navigate("http://www.mediaguide.example/Adult/index.htm");
             Assert.Equal(RadiosStructure.APP_ONLINE_MEDIAGUIDE_ADULTFULL, browser.LocationURL);
+            browser.Navigate("http://www.mediaguide.example/Adult/clip.wmv");
+            Assert.Equal("http://www.mediaguide.example/Adult/clip.wmv", player.URL);
 
             ClassWORKSetting.saveSetting(setting_keys.BlokledkAdult.ToString(), "1");
             ClassMain.loadAllSetting();

@@ -82,8 +82,7 @@ namespace OnLineLive.Basura
 
 		private string ReadFile()
 		{
-			// Only the first 81920 chars are read. Unfilled slots stay '\0', and the caller's Trim
-			// removes them from the end.
+			// Only the first 81920 chars are read, and only those read make the text.
 			int size = 80*1024;
 			char[] charArr = new char[size];
 
@@ -93,7 +92,7 @@ namespace OnLineLive.Basura
 
 			Console.Write("Total Bytes Read = "  + n + "\n");
 
-			string str = new string(charArr);
+			string str = new string(charArr, 0, n);
 
 			sr.Close();
 

@@ -18,7 +18,7 @@ namespace OnLineLive.Basura
 		
 		/// <summary>
 		/// Each match expects a fixed layout: the stream link six lines below, its label four lines
-		/// below and the description eight lines below.
+		/// below and the description eight lines below. A match with fewer lines after it is skipped.
 		/// </summary>
 		public void processData(string file, string countt)
 		{
@@ -55,7 +55,7 @@ namespace OnLineLive.Basura
 				if(posStart>=0)
 					nameFound= getWebName(line1,posEnd,out web,out name);
 				
-				if(nameFound)
+				if(nameFound && i+8<txtlines.Length)
 				{
 					// The entry is saved only when the label line mentions "Windows Media".
 					nameFound = getUrl(txtlines[i+6],out url,txtlines[i+4]);
@@ -74,10 +74,13 @@ namespace OnLineLive.Basura
 		private string getDes(string sline)
 		{
 			int pos1 = sline.IndexOf(">")+1;
-			int pos2 = sline.IndexOf("</td>");
+			int pos2 = sline.IndexOf("</td>",pos1);
+			if(pos2<0)
+				pos2=sline.Length;
 			
 			string des="";
-			// If the line has no ">", the description stays empty.
+			// If the line has no ">", the description stays empty. Without a closing cell tag
+			// it runs to the end of the line.
 			if(pos1>0)
 			{
 				des = sline.Substring(pos1,pos2-pos1);
@@ -163,7 +166,7 @@ namespace OnLineLive.Basura
 
 			Console.Write("Total Bytes Read = "  + n + "\n");
 
-			string str = new string(charArr);
+			string str = new string(charArr, 0, n);
 
 			sr.Close();
 

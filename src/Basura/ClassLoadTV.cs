@@ -16,7 +16,7 @@ namespace OnLineLive.Basura
 		/// <summary>
 		/// Each line containing "#" starts a record. The text after "#" is the country, two lines
 		/// below is "site target=\"TV\"&gt; name", four lines below is the url, and six lines below
-		/// is the description.
+		/// is the description. A record with fewer lines after it is skipped.
 		/// </summary>
 		public void processData(string file)
 		{
@@ -39,7 +39,7 @@ namespace OnLineLive.Basura
 				string line1 =txtlines[i].Trim();
 
 				int pos = line1.IndexOf("#");
-				if(pos>-1)
+				if(pos>-1 && i+6<txtlines.Length)
 				{
 					country= line1.Substring(pos+1,line1.Length-pos-1);
 					found = getWebName(txtlines[i+2],out web,out name);
@@ -128,7 +128,7 @@ namespace OnLineLive.Basura
 
 			Console.Write("Total Bytes Read = "  + n + "\n");
 
-			string str = new string(charArr);
+			string str = new string(charArr, 0, n);
 
 			sr.Close();
 

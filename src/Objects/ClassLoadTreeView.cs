@@ -470,8 +470,8 @@ namespace OnLineLive.Objects
         }
 
         /// <summary>
-        /// Genre nodes carry their bare ID as tag. A genre named exactly "Free Music" gets the type
-        /// 1 genres nested below it.
+        /// Genre nodes carry their bare ID as tag. A genre named exactly "Free Music" of another type
+        /// gets the type 1 genres nested below it.
         /// </summary>
         private static void loadGenre(TreeNode fillNode, int type)
         {
@@ -486,10 +486,9 @@ namespace OnLineLive.Objects
                 root.ImageIndex = 5;
                 root.SelectedImageIndex = 6;
 
-                if (name.Equals("Free Music"))
+                if (type != 1 && name.Equals("Free Music"))
                 {
-                    // This nests again only if a type 1 genre is also named "Free Music". Any
-                    // other name ends the nesting after one level.
+                    // The nesting ends after one level.
                     loadGenre(root, 1);
 
                 }

@@ -64,8 +64,9 @@ namespace OnLineLive.Objects
             string applicationLocation = Application.ExecutablePath;
 
 
-            // The shell replaces %1 with the path of the file being opened.
-            regRoot.SetValue("", applicationLocation + " %1");
+            // The shell replaces %1 with the path of the file being opened. Both paths are
+            // quoted, so that spaces in them don't split the command line.
+            regRoot.SetValue("", "\"" + applicationLocation + "\" \"%1\"");
 
             regRoot = OwnExtReg.CreateSubKey("DefaultIcon");
 

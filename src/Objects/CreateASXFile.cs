@@ -21,9 +21,9 @@ namespace OnLineLive.Objects
         /// </summary>
         public static void writeFile(string str, string FileName)
         {
+            FileStream fs = null;
             try
             {
-                FileStream fs;
                 if (File.Exists(FileName))
                 {
                 
@@ -46,6 +46,11 @@ namespace OnLineLive.Objects
             {
                 throw e;
 
+            }
+            finally
+            {
+                if (fs != null)
+                    fs.Close();
             }
         }
 

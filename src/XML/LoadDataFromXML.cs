@@ -393,7 +393,7 @@ namespace OnLineLive.XML
 			try 
 			{
 				// An empty path is ignored. Any other failure, including an unknown file with no
-				// table, is swallowed.
+				// table, reaches the caller.
 				if ( sfile.Equals("") ) return;
 
 				String table = "";
@@ -418,6 +418,7 @@ namespace OnLineLive.XML
 			}
 			catch
 			{
+				throw;
 			}
 		}
 

@@ -88,6 +88,7 @@ namespace AxWMPLib
         public WMPPlayState playState = WMPPlayState.wmppsUndefined;
         public string status = "";
         public bool fullScreen;
+        public string uiMode = "full";
 
         public event _WMPOCXEvents_PlayStateChangeEventHandler PlayStateChange;
         public event EventHandler StatusChange;
@@ -110,11 +111,6 @@ namespace AxWMPLib
                 else
                     SetState(WMPPlayState.wmppsReady, "Ready");
             }
-        }
-
-        public string uiMode
-        {
-            get { return fullScreen ? "full" : "none"; }
         }
 
         public void ShowPropertyPages()
