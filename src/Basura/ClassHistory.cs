@@ -12,7 +12,7 @@ namespace OnLineLive.Basura
 		/// Loads the "video" table from Tec.xml in the working directory and saves each row as a
 		/// Technology on-demand entry. Returns null on success, otherwise the exception message.
 		/// </summary>
-		public static string getData(string genredd)
+		public static string getData(string genre)
 		{
 			const string inputname = "Tec.xml"; 
 			string error = null;

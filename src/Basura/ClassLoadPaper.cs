@@ -18,13 +18,13 @@ namespace OnLineLive.Basura
 		/// Saves every line containing "&lt;li&gt;&lt;a href=" as a News web entry. Any exception
 		/// ends processing silently, and entries saved before it stay saved.
 		/// </summary>
-		public void processData(string file, string countt)
+		public void processData(string file, string country)
 		{
 			try
 			{
 
 			FileName =file;
-			country=countt;
+			this.country=country;
 			string txt =	ReadFile();
 			txt=txt.Trim();
 			string separators = Environment.NewLine;
@@ -33,7 +33,6 @@ namespace OnLineLive.Basura
 			string[] txtlines = txt.Split(separators.ToCharArray());
 			string startURL="<li><a href=";
 
-			string port="";
 			string name="";
 			string web="";
 			string url="";
@@ -60,22 +59,19 @@ namespace OnLineLive.Basura
 						// before ">", so the url is the text between the quotes.
 						int pos1=pos+startURL.Length+1;
 						int pos2=line.IndexOf(">",pos1)-1;
-						port=line1.Substring(pos1,pos2-pos1);
-						url=port;
+						url=line1.Substring(pos1,pos2-pos1);
 
 						int pos3=line.IndexOf("</a>");
 						name = line1.Substring(pos2+2,pos3-(pos2+2));
 
-						LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_ONDEMAND_WEBS,name,url,country,port,web,"News","");
+						LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_ONDEMAND_WEBS,name,url,country,url,web,"News","");
 
 					}
 				}
 			}
 			}
-			catch (Exception x1)
+			catch
 			{
-				string x=x1.Message;
-
 			}
 
 		}

@@ -20,10 +20,10 @@ namespace OnLineLive.Basura
 		/// Each match expects a fixed layout: the stream link six lines below, its label four lines
 		/// below and the description eight lines below. A match with fewer lines after it is skipped.
 		/// </summary>
-		public void processData(string file, string countt)
+		public void processData(string file, string country)
 		{
 			FileName =file;
-			country=countt;
+			this.country=country;
 			string txt =	ReadFile();
 			txt=txt.Trim();
 			string separators = Environment.NewLine;
@@ -97,7 +97,7 @@ namespace OnLineLive.Basura
 		/// </summary>
 		private bool getWebName(string sline, int pos, out string web, out string name)
 		{
-			bool found=false;;
+			bool found=false;
 			
 			string End="\"><b>";
 			string NameEnd="</b>";
@@ -124,7 +124,7 @@ namespace OnLineLive.Basura
 
 		private bool getUrl(string sline, out string url, string des)
 		{
-			bool found=false;;
+			bool found=false;
 			string stream = "href=\"";
 			string streamEnd = "\">";
 

@@ -49,9 +49,9 @@ namespace OnLineLive.Basura
 					if(found)
 					{
 						// The channel is saved only when its url is not in the TV catalogue yet.
-						string yy = LoadDataFromXML.searchForChannel(url,RadiosStructure.TABLE_TV_NAME);
+						string knownChannel = LoadDataFromXML.searchForChannel(url,RadiosStructure.TABLE_TV_NAME);
 
-						if(yy==null)
+						if(knownChannel==null)
 						{
 							LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_TV_NAME,name,url,country,web,des,"General","");
 							found=false;
@@ -69,7 +69,7 @@ namespace OnLineLive.Basura
 		/// </summary>
 		private bool getUrl(string sline, out string url, out string des)
 		{
-			bool found=false;;
+			bool found=false;
 
 			string startDes = "','";
 			string startDesEnd="','";
