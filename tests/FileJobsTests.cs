@@ -156,7 +156,7 @@ namespace OnLineLive.Tests
             LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_ONDEMAND_WEBS, "Daily Paper", "http://paper.example/", "U. KINGDOM)", "www.paper.example", "", "News", "");
             Assert.Equal("USA (A-G): Sky News", LoadDataFromXML.searchForChannel("mms://tv.example/sky", RadiosStructure.TABLE_TV_NAME));
             Assert.Null(LoadDataFromXML.searchForChannel("mms://tv.example/none", RadiosStructure.TABLE_TV_NAME));
-            Assert.Contains("(USA)-</b></font></b>Sky News", LoadDataFromXML.Admin_getAllIChannelsList(RadiosStructure.APP_FILE_NAME_TV));
+            Assert.Contains("(USA)-</b></font></b>Sky News", LoadDataFromXML.Admin_getAllChannelsList(RadiosStructure.APP_FILE_NAME_TV));
 
             LoadDataFromXML.jobs_getAllChannelsByCountry();
             LoadDataFromXML.jobs_getAllChannelsByCountry();

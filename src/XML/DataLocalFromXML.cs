@@ -20,9 +20,9 @@ namespace OnLineLive.XML
             int returnValue = 0;
             try
             {
-                string fileWebNameRadio = RadiosStructure.APP_FILE_NAME_LOCAL;
+                string localFile = RadiosStructure.APP_FILE_NAME_LOCAL;
                 DataSet radioDataSet = new DataSet();
-                radioDataSet.ReadXml(fileWebNameRadio);
+                radioDataSet.ReadXml(localFile);
                 string radioDataSetTableName = "LOCAL";
                 UpdateDataFromWeb.checkColunms(radioDataSetTableName, radioDataSet);
                 // An empty filter selects every row, and the sort string orders them by name
@@ -40,7 +40,7 @@ namespace OnLineLive.XML
                     string resume = dr[RadiosStructure.TABLE_COLUMNS_RESUME].ToString();
                     string country = dr[RadiosStructure.TABLE_COLUMNS_COUNTRY].ToString();
                     string genre = dr[RadiosStructure.TABLE_COLUMNS_GENRE].ToString();
-                    string verification = dr[RadiosStructure.TABLE_COLUMNS_VER].ToString();
+                    string ver = dr[RadiosStructure.TABLE_COLUMNS_VER].ToString();
                     string schedule = dr[RadiosStructure.TABLE_COLUMNS_SCHEDULE].ToString();
                     radioNode.Text = name;
                     // Tag holds the stream address as a plain string for playback.
@@ -53,24 +53,23 @@ namespace OnLineLive.XML
                 
                 return returnValue;
             }
-            catch (Exception ex)
+            catch
             {
-                string message = ex.Message;
                 return returnValue;
             }
         }
 
         public static int LoadFolder_Local(TreeNode fillNode, string path)
         {
-            DirectoryInfo drama = new DirectoryInfo(path);
+            DirectoryInfo dir = new DirectoryInfo(path);
             // Lists only files directly in this folder, not subfolders; a missing path throws
             // here, since nothing in this method catches it.
-            FileInfo[] dramaFiles = drama.GetFiles("*.*");
-            foreach (FileInfo dramaFile in dramaFiles)
+            FileInfo[] files = dir.GetFiles("*.*");
+            foreach (FileInfo file in files)
             {
                 TreeNode folderNode = new TreeNode();
-                string name = dramaFile.Name;
-                string url = dramaFile.FullName;
+                string name = file.Name;
+                string url = file.FullName;
 
 
                 folderNode.Text = name;
@@ -82,7 +81,7 @@ namespace OnLineLive.XML
 
                 fillNode.Nodes.Add(folderNode);
             }
-            return dramaFiles.Length;
+            return files.Length;
         }
     }
 }

@@ -21,29 +21,29 @@ namespace OnLineLive.XML
 			int retCode = 0;
 			try 
 			{
-				string onDemand = RadiosStructure.APP_FILE_NAME_GAMES;
-				DataSet odDataset = new DataSet();
-				odDataset.ReadXml(onDemand);
+				string gamesFile = RadiosStructure.APP_FILE_NAME_GAMES;
+				DataSet gamesDataset = new DataSet();
+				gamesDataset.ReadXml(gamesFile);
 				string tableName = RadiosStructure.TABLE_ONDEMAND_GAMES;
 				// Runs before Select and the column reads below, which use these columns.
-				UpdateDataFromWeb.checkColunms(tableName, odDataset);
-				DataRow[] rows = odDataset.Tables[tableName].Select("", RadiosStructure.TABLE_COLUMNS_NAME);
+				UpdateDataFromWeb.checkColunms(tableName, gamesDataset);
+				DataRow[] rows = gamesDataset.Tables[tableName].Select("", RadiosStructure.TABLE_COLUMNS_NAME);
 				retCode = rows.Length;
 				foreach(DataRow aRow in rows)
 				{
 					TreeNode node = new TreeNode();
 					string name = aRow[RadiosStructure.TABLE_COLUMNS_NAME].ToString();
 					string url = aRow[RadiosStructure.TABLE_COLUMNS_URL].ToString();
-					string listing = aRow[RadiosStructure.TABLE_COLUMNS_ADDRESS].ToString();					
+					string address = aRow[RadiosStructure.TABLE_COLUMNS_ADDRESS].ToString();					
 					string resume = aRow[RadiosStructure.TABLE_COLUMNS_RESUME].ToString();		
 					string country = aRow[RadiosStructure.TABLE_COLUMNS_COUNTRY].ToString();		
 					string genre = aRow[RadiosStructure.TABLE_COLUMNS_GENRE].ToString();		
 					string ver = aRow[RadiosStructure.TABLE_COLUMNS_VER].ToString();
-					string shedule = aRow[RadiosStructure.TABLE_COLUMNS_SCHEDULE].ToString();
+					string schedule = aRow[RadiosStructure.TABLE_COLUMNS_SCHEDULE].ToString();
 					
 					
 					node.Text = name;
-					node.Tag = LoadDataFromXML.generateXMLString(name, url, listing, resume, country, genre, ver, onDemand, shedule);
+					node.Tag = LoadDataFromXML.generateXMLString(name, url, address, resume, country, genre, ver, gamesFile, schedule);
 					node.ImageIndex = 8;
 					node.SelectedImageIndex = 8;
 					fillNode.Nodes.Add(node);
@@ -51,9 +51,8 @@ namespace OnLineLive.XML
 				return rows.Length;
 			}
 
-			catch (Exception e)
+			catch
 			{
-				string msg = e.Message;
 				return retCode;
 			}
 		}

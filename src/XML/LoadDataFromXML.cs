@@ -145,8 +145,6 @@ namespace OnLineLive.XML
 
 				foreach(DataRow r in rows)
 				{
-					int imgIndex = imageIn;
-					
 					TreeNode item = new TreeNode();
 					string name = r[RadiosStructure.TABLE_COLUMNS_NAME].ToString();
 					string url = r[RadiosStructure.TABLE_COLUMNS_URL].ToString();
@@ -159,14 +157,13 @@ namespace OnLineLive.XML
 
 					item.Text = name;
 					item.Tag = generateXMLString(name, url, add, details, coun, gen, ver, sfile, sch);
-					item.ImageIndex = imgIndex;
-					item.SelectedImageIndex = imgIndex;
+					item.ImageIndex = imageIn;
+					item.SelectedImageIndex = imageIn;
 					fillNode.Nodes.Add(item);
 				}
 			}
-			catch( Exception ex ) 
+			catch
 			{
-				string mx = ex.Message;
 				return counter;
 			}
 			finally 
@@ -441,7 +438,6 @@ namespace OnLineLive.XML
 					ds.ReadXml( sfile );
 					// Runs before Select so the URL, country and name columns can be read.
 					UpdateDataFromWeb.checkColunms( table, ds );
-					UpdateDataFromWeb.checkColunms( table, ds );
 					DataRow[] row = ds.Tables[table].Select(RadiosStructure.TABLE_COLUMNS_URL
 						+" ='" + Cryption.Encrypt(url) + "'");
 					if ( row.Length > 0 ) 
@@ -647,15 +643,15 @@ namespace OnLineLive.XML
 
 		static public void jobs_newPapersByCountry(string country) 
 		{
-			String f = RadiosStructure.APP_FILE_NAME_WEBS;
-			String t = RadiosStructure.TABLE_ONDEMAND_WEBS;
+			String sfile = RadiosStructure.APP_FILE_NAME_WEBS;
+			String table = RadiosStructure.TABLE_ONDEMAND_WEBS;
 			string retval = "";
 
 			DataSet ds = new DataSet();
-			ds.ReadXml( f );
+			ds.ReadXml( sfile );
 			
 			DataRow[] rows;
-			rows = ds.Tables[t].Select(RadiosStructure.TABLE_COLUMNS_COUNTRY + "='"+escapeFilterValue(country)+"'");
+			rows = ds.Tables[table].Select(RadiosStructure.TABLE_COLUMNS_COUNTRY + "='"+escapeFilterValue(country)+"'");
 
 			foreach(DataRow r in rows)
 			{
@@ -677,7 +673,7 @@ namespace OnLineLive.XML
 		{
 			ArrayList arr = CountriesClass.loadArray();
 
-			string retvaltmp = "", retval = "", list = "";
+			string retval = "", list = "";
 			String sfile;
 			for ( int i = 0; i < arr.Count; i++ )
 			{
@@ -720,16 +716,16 @@ namespace OnLineLive.XML
 			DataSet ds = new DataSet();
 			ds.ReadXml( sfile );
 
-			string str = "";
+			string table = "";
 			if ( sfile == RadiosStructure.APP_FILE_NAME_RADIO ) 
-				str = RadiosStructure.TABLE_RADIO_NAME;
+				table = RadiosStructure.TABLE_RADIO_NAME;
 			if ( sfile == RadiosStructure.APP_FILE_NAME_TV ) 
-				str = RadiosStructure.TABLE_TV_NAME;
+				table = RadiosStructure.TABLE_TV_NAME;
 			if ( sfile == RadiosStructure.APP_FILE_NAME_WEBS ) 
-				str = RadiosStructure.TABLE_ONDEMAND_WEBS;
+				table = RadiosStructure.TABLE_ONDEMAND_WEBS;
 
 			DataRow[] rows;
-			rows = ds.Tables[str].Select(RadiosStructure.TABLE_COLUMNS_COUNTRY + "='"+escapeFilterValue(country)+"'");
+			rows = ds.Tables[table].Select(RadiosStructure.TABLE_COLUMNS_COUNTRY + "='"+escapeFilterValue(country)+"'");
 
 			foreach(DataRow row in rows)
 			{
@@ -752,7 +748,7 @@ namespace OnLineLive.XML
 		}
 
 
-		public static string Admin_getAllIChannelsList(string sfile) 
+		public static string Admin_getAllChannelsList(string sfile) 
 		{
 			if ( sfile.Equals("") ) return null;
 
@@ -771,7 +767,6 @@ namespace OnLineLive.XML
 				// Rows are ordered by country, so the exported list is grouped by country.
 				rows = ds.Tables[table].Select("", RadiosStructure.TABLE_COLUMNS_COUNTRY);
 				
-				int counter = 0;
 				foreach(DataRow r in rows)
 				{
 					string name = r[RadiosStructure.TABLE_COLUMNS_NAME].ToString();
@@ -784,7 +779,6 @@ namespace OnLineLive.XML
 					if ( coun == "U. KINGDOM)" ) coun = "United Kingdom";
 
 					str += "<tr><td><font color='#00FF00'><b>("+coun+")-</b></font></b>"+name+"<b></td></tr>";
-					counter ++;
 				}
 				// The list is both copied to the clipboard and returned. It is null on any
 				// failure.

@@ -100,8 +100,7 @@ namespace OnLineLive.XML
                 newDataRow[DBF_Channel.ID.ToString()] = entity.id;
                 newDataRow[DBF_Channel.Name.ToString()] = entity.Name;
                 newDataRow[DBF_Channel.resume.ToString()] = entity.resume;
-                string enUrlPlay = Cryption.Encrypt(entity.urlPlay);
-                newDataRow[DBF_Channel.urlPlay.ToString()] = enUrlPlay;
+                newDataRow[DBF_Channel.urlPlay.ToString()] = Cryption.Encrypt(entity.urlPlay);
                 newDataRow[DBF_Channel.UrlSchedule.ToString()] = entity.UrlSchedule;
                 newDataRow[DBF_Channel.UrlWeb.ToString()] = entity.UrlWeb;
                 newDataRow[DBF_Channel.Ver.ToString()] = entity.Ver;
@@ -196,7 +195,7 @@ namespace OnLineLive.XML
                     {
                         //I have not this Channel
                         mustInsert = true;
-                        entity.id = int.Parse(infoRow[DBF_Channel.ID.ToString()].ToString());
+                        entity.id = newId;
                         newChannels++;
                     }
                     else if (newVer > entity.Ver)
@@ -214,8 +213,7 @@ namespace OnLineLive.XML
                         entity.FK_Type = int.Parse(infoRow[DBF_Channel.FK_Type.ToString()].ToString());
                         entity.Ver = newVer;
                         entity.Name = infoRow[DBF_Channel.Name.ToString()].ToString();
-                        string deUrlPlay = Cryption.Decrypt(infoRow[DBF_Channel.urlPlay.ToString()].ToString());
-                        entity.urlPlay = deUrlPlay;
+                        entity.urlPlay = Cryption.Decrypt(infoRow[DBF_Channel.urlPlay.ToString()].ToString());
                         entity.UrlSchedule = infoRow[DBF_Channel.UrlSchedule.ToString()].ToString();
                         entity.UrlWeb = infoRow[DBF_Channel.UrlWeb.ToString()].ToString();
                         entity.resume = infoRow[DBF_Channel.resume.ToString()].ToString();
