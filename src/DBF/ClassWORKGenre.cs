@@ -49,12 +49,12 @@ namespace OnLineLive.DBF
             for (int i = 0; i < al.Count; i++)
             {
                 string text = al[i].ToString().Trim();
-                DataRow drRadio = dsCateg.Tables[0].NewRow();
-                drRadio[DBF_Genre.Name.ToString()] = text;
-                // Type codes used here: 2 for the first genre list, 0 for on-demand genres, 1 for
-                // music genres; getGenreByType and getGenreID filter on the same codes.
-                drRadio[DBF_Genre.FK_Type.ToString()] = 2;
-                dsCateg.Tables[0].Rows.Add(drRadio);
+                DataRow drGenre = dsCateg.Tables[0].NewRow();
+                drGenre[DBF_Genre.Name.ToString()] = text;
+                // The first list is the TV and radio genres; getGenreByType and getGenreID filter
+                // on the same GenreType codes.
+                drGenre[DBF_Genre.FK_Type.ToString()] = (int)GenreType.TvAndRadio;
+                dsCateg.Tables[0].Rows.Add(drGenre);
             }
             // Saves after each list, so a failure on a later list leaves the earlier lists already
             // stored.
@@ -63,10 +63,10 @@ namespace OnLineLive.DBF
             for (int i = 0; i < al.Count; i++)
             {
                 string text = al[i].ToString().Trim();
-                DataRow drRadio = dsCateg.Tables[0].NewRow();
-                drRadio[DBF_Genre.Name.ToString()] = text;
-                drRadio[DBF_Genre.FK_Type.ToString()] = 0;
-                dsCateg.Tables[0].Rows.Add(drRadio);
+                DataRow drGenre = dsCateg.Tables[0].NewRow();
+                drGenre[DBF_Genre.Name.ToString()] = text;
+                drGenre[DBF_Genre.FK_Type.ToString()] = (int)GenreType.OnDemand;
+                dsCateg.Tables[0].Rows.Add(drGenre);
             }
             ClassOpenDBF.SaveDataset(dsCateg);
 
@@ -74,10 +74,10 @@ namespace OnLineLive.DBF
             for (int i = 0; i < al.Count; i++)
             {
                 string text = al[i].ToString().Trim();
-                DataRow drRadio = dsCateg.Tables[0].NewRow();
-                drRadio[DBF_Genre.Name.ToString()] = text;
-                drRadio[DBF_Genre.FK_Type.ToString()] = 1;
-                dsCateg.Tables[0].Rows.Add(drRadio);
+                DataRow drGenre = dsCateg.Tables[0].NewRow();
+                drGenre[DBF_Genre.Name.ToString()] = text;
+                drGenre[DBF_Genre.FK_Type.ToString()] = (int)GenreType.MusicSubgenre;
+                dsCateg.Tables[0].Rows.Add(drGenre);
             }
             ClassOpenDBF.SaveDataset(dsCateg);
         }

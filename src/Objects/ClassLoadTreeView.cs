@@ -69,7 +69,7 @@ namespace OnLineLive.Objects
                 ondemand_Node.Text = "ONDEMAND";
                 ondemand_Node.Tag = "LOAD:" + Contants.TABLE_ONDEMAND_NAME;
                 ondemand_Node.ImageIndex = 19;
-                loadGenre(ondemand_Node, 0);//todas los genreros del tipo ondemand
+                loadGenre(ondemand_Node, (int)GenreType.OnDemand);//todas los genreros del tipo ondemand
                 root.Nodes.Add(ondemand_Node);
 
                 //CREO EL NODO DEL CATALOGADO POR PAIS
@@ -88,7 +88,7 @@ namespace OnLineLive.Objects
                 Genre_Node.Tag = "LOAD:GENRE";
                 Genre_Node.ImageIndex = 4;
 
-                loadGenre(Genre_Node, 2);
+                loadGenre(Genre_Node, (int)GenreType.TvAndRadio);
 
                 root.Nodes.Add(Genre_Node);
 
@@ -204,7 +204,7 @@ namespace OnLineLive.Objects
                 // children, not channels.
                 if (name.Equals("Free Music"))
                 {
-                    loadGenre(root, 1);
+                    loadGenre(root, (int)GenreType.MusicSubgenre);
 
                 }
                 fillNode.Nodes.Add(root);
@@ -471,7 +471,7 @@ namespace OnLineLive.Objects
 
         /// <summary>
         /// Genre nodes carry their bare ID as tag. A genre named exactly "Free Music" of another type
-        /// gets the type 1 genres nested below it.
+        /// gets the music subgenres nested below it.
         /// </summary>
         private static void loadGenre(TreeNode fillNode, int type)
         {
@@ -486,10 +486,10 @@ namespace OnLineLive.Objects
                 root.ImageIndex = 5;
                 root.SelectedImageIndex = 6;
 
-                if (type != 1 && name.Equals("Free Music"))
+                if (type != (int)GenreType.MusicSubgenre && name.Equals("Free Music"))
                 {
                     // The nesting ends after one level.
-                    loadGenre(root, 1);
+                    loadGenre(root, (int)GenreType.MusicSubgenre);
 
                 }
                 fillNode.Nodes.Add(root);
