@@ -404,13 +404,13 @@ namespace OnLineLive
 					{
 						if(MessageBox.Show(this,"Sure ?","Remove Item",MessageBoxButtons.OKCancel)==DialogResult.OK)
 						{
-							string itemSelected= "";
-							string tableSelected = "";
+							string itemFile= "";
+							string itemUrl = "";
 							string dataChildTreeNode =treeNodeSelected.Tag.ToString();
-							LoadDataFromXML.parseXMLString(dataChildTreeNode,out tableSelected,out itemSelected);
+							LoadDataFromXML.parseXMLString(dataChildTreeNode,out itemUrl,out itemFile);
 							// The item is removed from the XML store before it is removed from the
 							// tree.
-							LoadDataFromXML.removeItem(itemSelected,tableSelected);
+							LoadDataFromXML.removeItem(itemFile,itemUrl);
 							treeNodeSelected.Remove();
 						}
 					}
@@ -432,13 +432,13 @@ namespace OnLineLive
 					if(treeNodeSelected!=null)
 					{
 						string dataTreeNode = treeNodeSelected.Tag.ToString();
-						string tableSelected = "";
+						string itemUrl = "";
 						string itemAddress = "";
 						string itemResume = "";
 						string itemSchedule = "";
-						string itemHits = "";
-						LoadDataFromXML.parseXMLString(dataTreeNode,out tableSelected,out itemAddress,out itemResume,out itemSchedule,out itemHits );
-						LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_FAVORITES_NAME,treeNodeSelected.Text,tableSelected,"",itemAddress,itemResume,itemHits,itemSchedule);
+						string itemGenre = "";
+						LoadDataFromXML.parseXMLString(dataTreeNode,out itemUrl,out itemAddress,out itemResume,out itemSchedule,out itemGenre );
+						LoadDataFromXML.SaveToXML(RadiosStructure.TABLE_FAVORITES_NAME,treeNodeSelected.Text,itemUrl,"",itemAddress,itemResume,itemGenre,itemSchedule);
 						this.userControlMenuLeft1.USER_reloadData();
 					}
 					return;
@@ -454,19 +454,19 @@ namespace OnLineLive
 			
 			string tag = e.Node.Tag.ToString();
 			
-			string item,table,address,resume,schedule;
-			item =table=address=resume=schedule="";
-			LoadDataFromXML.parseXMLString(tag,out item,out address,out resume,out schedule,out table);
+			string item,genre,address,resume,schedule;
+			item =genre=address=resume=schedule="";
+			LoadDataFromXML.parseXMLString(tag,out item,out address,out resume,out schedule,out genre);
 			if(item==null||item.Equals("")||item.Length<3)
 				return;
 
-			if(table.IndexOf("Adult")>-1&&!RadiosStructure.APP_USER_REGISTRED)
+			if(genre.IndexOf("Adult")>-1&&!RadiosStructure.APP_USER_REGISTRED)
 			{
 				MessageBox.Show(this,"Not Avaliable in FREE EDITION","Onlinelive");
 				return;
 
 			}
-			if(table.IndexOf("Movies")>-1&&!RadiosStructure.APP_USER_REGISTRED)
+			if(genre.IndexOf("Movies")>-1&&!RadiosStructure.APP_USER_REGISTRED)
 			{
 				MessageBox.Show(this,"Not Avaliable in FREE EDITION","Onlinelive");
 				return;
@@ -476,7 +476,7 @@ namespace OnLineLive
 
 			// Adult items need registration first (checked above), then the PIN when blocking is
 			// on.
-			if(Contants.APP_USER_BLOCK_ADULT && table.IndexOf("Adult")>-1)
+			if(Contants.APP_USER_BLOCK_ADULT && genre.IndexOf("Adult")>-1)
 			{
 				using(FormPIN formPIN = new FormPIN())
 				if(formPIN.ShowDialog()!=DialogResult.OK)
@@ -700,11 +700,11 @@ namespace OnLineLive
 		{
 			
 			string myURL = e.uRL.ToString();
-			string mySource = e.uRL.ToString();
+			string extension = e.uRL.ToString();
 			// Keeps the last four characters, e.g. ".wmv" from "clip.wmv", so the extension tests
 			// below can compare against four-character strings.
-			mySource = mySource.Substring(mySource.Length-4,4);
-			mySource = mySource.ToLower();
+			extension = extension.Substring(extension.Length-4,4);
+			extension = extension.ToLower();
 			// When blocking is off, the original request is cancelled and the adult guide is
 			// opened instead. A media link still goes to the player below.
 			if(myURL.IndexOf("Adult")>-1)
@@ -719,17 +719,17 @@ namespace OnLineLive
 				e.cancel=true;
 				this.axWebBrowser1.Navigate(RadiosStructure.APP_ONLINE_MEDIAGUIDE_ADULTFULL);
 			}
-			string realsource = "";
+			string scheme = "";
 			if(myURL.Length>3)
 			{
-				realsource = myURL.Substring(0,4);
+				scheme = myURL.Substring(0,4);
 			}
 			// Media links are cancelled in the browser and played by the media player instead.
 			// "videos.php?id=" counts only after position 0.
-			if(myURL.IndexOf("videos.php?id=",0)>0||mySource==".wmv"||mySource==".mp3"||mySource==".asf"||mySource==".asx"||mySource==".wmv"||mySource==".mpg"||realsource=="mms:"||realsource=="ppp:") 
+			if(myURL.IndexOf("videos.php?id=",0)>0||extension==".wmv"||extension==".mp3"||extension==".asf"||extension==".asx"||extension==".mpg"||scheme=="mms:"||scheme=="ppp:") 
 			{
 
-				if(realsource=="ppp:")
+				if(scheme=="ppp:")
 				{
 					// The "ppp:" prefix only marks a link for the player, so it is removed before
 					// the player gets the URL.
