@@ -168,8 +168,8 @@ namespace OnLineLive
 		{
 			RadiosStructure.APP_BACKCOLOR_FRAME = buttonFrameColor.BackColor;
 			RadiosStructure.APP_BACKCOLOR_BODY = buttonBodyColor.BackColor;
-			LoadDataFromSetup.saveSetuData(setupColor.frameBackColor.ToString(), RadiosStructure.APP_BACKCOLOR_FRAME.ToArgb().ToString());
-			LoadDataFromSetup.saveSetuData(setupColor.bodyBackColor.ToString(), RadiosStructure.APP_BACKCOLOR_BODY.ToArgb().ToString());
+			LoadDataFromSetup.saveSetupData(setupColor.frameBackColor.ToString(), RadiosStructure.APP_BACKCOLOR_FRAME.ToArgb().ToString());
+			LoadDataFromSetup.saveSetupData(setupColor.bodyBackColor.ToString(), RadiosStructure.APP_BACKCOLOR_BODY.ToArgb().ToString());
 		}
 	}
 }

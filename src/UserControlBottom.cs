@@ -482,7 +482,7 @@ namespace OnLineLive
         }
         #endregion
 
-        #region userControlBotonWeb_ClickLabel_Evemt
+        #region userControlBotonWeb_ClickLabel_Event
         /// <summary>
         /// Exceptions from opening the address are swallowed, so a failed launch shows nothing to
         /// the user.

@@ -24,22 +24,14 @@ namespace OnLineLive.Objects
             FileStream fs = null;
             try
             {
-                if (File.Exists(FileName))
-                {
-                
-                    fs = new FileStream(FileName, FileMode.Create, FileAccess.Write);
-                }
-                else
-                {
-                    fs = new FileStream(FileName, FileMode.Create, FileAccess.Write);
-                }
+                fs = new FileStream(FileName, FileMode.Create, FileAccess.Write);
 
 
-                StreamWriter m_streamWriter = new StreamWriter(fs);
-                m_streamWriter.BaseStream.Seek(0, SeekOrigin.End);
+                StreamWriter streamWriter = new StreamWriter(fs);
+                streamWriter.BaseStream.Seek(0, SeekOrigin.End);
 
-                m_streamWriter.Write(str);
-                m_streamWriter.Flush();
+                streamWriter.Write(str);
+                streamWriter.Flush();
                 fs.Close();
             }
             catch (Exception e)

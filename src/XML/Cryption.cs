@@ -65,10 +65,10 @@ namespace OnLineLive.XML
 			}
 
 			// Use temporary byte array to perform DES decryption.
-			byte[] Decrypt = DesDecrypt((byte[])listOfBytes.ToArray(typeof(byte)));
+			byte[] decrypted = DesDecrypt((byte[])listOfBytes.ToArray(typeof(byte)));
         
 			// Return the decrypted string back to the caller.
-			return ASCIIEncoding.ASCII.GetString(Decrypt, 0, Decrypt.Length);
+			return ASCIIEncoding.ASCII.GetString(decrypted, 0, decrypted.Length);
 		}
 
 		private static byte[] DesEncrypt(byte[] data)

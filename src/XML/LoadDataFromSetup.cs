@@ -55,7 +55,7 @@ namespace OnLineLive.XML
 		/// <summary>
 		/// Inserts or updates the row for name, then rewrites the whole file.
 		/// </summary>
-		public static void saveSetuData(string name, string confy)
+		public static void saveSetupData(string name, string confy)
 		{
 			string setupXML = RadiosStructure.APP_FILE_NAME_SETUP;
 			string tableName = "SETUP";
