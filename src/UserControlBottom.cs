@@ -551,12 +551,11 @@ namespace OnLineLive
         {
             if (m_ClickButton_Event != null)
             {
-                String botonTag = "Play";
                 // Play and Stop are made mutually exclusive before the host is told, so the host
                 // may re-enable them from inside its handler.
                 userControlBotonToolsPlay.user_DisableControl = true; 
                 userControlBotonToolsStop.user_DisableControl = false;
-                m_ClickButton_Event(botonTag);
+                m_ClickButton_Event("Play");
             }
         }
         #endregion
@@ -566,10 +565,9 @@ namespace OnLineLive
         {
             if (m_ClickButton_Event != null)
             {
-                String botonTag = "Stop";
                 userControlBotonToolsPlay.user_DisableControl = false;
                 userControlBotonToolsStop.user_DisableControl = true;
-                m_ClickButton_Event(botonTag);
+                m_ClickButton_Event("Stop");
             }
         }
         #endregion
@@ -579,8 +577,7 @@ namespace OnLineLive
         {
             if (m_ClickButton_Event != null)
             {
-                String botonTag = "Full";
-                m_ClickButton_Event(botonTag);
+                m_ClickButton_Event("Full");
             }
         }
         #endregion
@@ -590,8 +587,7 @@ namespace OnLineLive
         {
             if (m_ClickButton_Event != null)
             {
-                String botonTag = "Favorites";
-                m_ClickButton_Event(botonTag);
+                m_ClickButton_Event("Favorites");
             }
         }
         #endregion
@@ -603,8 +599,7 @@ namespace OnLineLive
             {
                 // The tools button reports the tag "Property", not "Tools"; hosts compare against
                 // this string.
-                String botonTag = "Property";
-                m_ClickButton_Event(botonTag);
+                m_ClickButton_Event("Property");
             }
         }
         #endregion
@@ -614,8 +609,7 @@ namespace OnLineLive
         {
             if (m_ClickButton_Event != null)
             {
-                String botonTag = "Mute";
-                m_ClickButton_Event(botonTag);
+                m_ClickButton_Event("Mute");
             }
         }
         #endregion

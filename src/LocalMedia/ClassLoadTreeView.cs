@@ -111,8 +111,8 @@ namespace OnLineLive.LocalMedia
                 {
 
                     TreeNode root = new TreeNode();
-                    root.Text = dirInfo.Name.ToString() ;
-                    root.Tag = "-1#" + dirInfo.FullName.ToString();
+                    root.Text = dirInfo.Name;
+                    root.Tag = "-1#" + dirInfo.FullName;
                     root.ImageIndex = 6;
                     root.SelectedImageIndex = 7;
                     fillNode.Nodes.Add(root);

@@ -20,8 +20,8 @@ namespace OnLineLive.Objects
         {
             // Splits on ',' without trimming, so ".mp3, .wma" yields " .wma". Each item is used as
             // the key name, including its leading dot.
-            string[] typeS = allExten.Split(',');
-            foreach (string exten in typeS)
+            string[] extensions = allExten.Split(',');
+            foreach (string exten in extensions)
             {
                 _checkAndRegistreFiles(exten);
 
