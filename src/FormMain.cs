@@ -454,19 +454,19 @@ namespace OnLineLive
 			
 			string tag = e.Node.Tag.ToString();
 			
-			string item,genre,address,resume,schedule;
-			item =genre=address=resume=schedule="";
-			LoadDataFromXML.parseXMLString(tag,out item,out address,out resume,out schedule,out genre);
+			string item,table,address,resume,schedule;
+			item =table=address=resume=schedule="";
+			LoadDataFromXML.parseXMLString(tag,out item,out address,out resume,out schedule,out table);
 			if(item==null||item.Equals("")||item.Length<3)
 				return;
 
-			if(genre.IndexOf("Adult")>-1&&!RadiosStructure.APP_USER_REGISTRED)
+			if(table.IndexOf("Adult")>-1&&!RadiosStructure.APP_USER_REGISTRED)
 			{
 				MessageBox.Show(this,"Not Avaliable in FREE EDITION","Onlinelive");
 				return;
 
 			}
-			if(genre.IndexOf("Movies")>-1&&!RadiosStructure.APP_USER_REGISTRED)
+			if(table.IndexOf("Movies")>-1&&!RadiosStructure.APP_USER_REGISTRED)
 			{
 				MessageBox.Show(this,"Not Avaliable in FREE EDITION","Onlinelive");
 				return;
@@ -476,7 +476,7 @@ namespace OnLineLive
 
 			// Adult items need registration first (checked above), then the PIN when blocking is
 			// on.
-			if(Contants.APP_USER_BLOCK_ADULT && genre.IndexOf("Adult")>-1)
+			if(Contants.APP_USER_BLOCK_ADULT && table.IndexOf("Adult")>-1)
 			{
 				using(FormPIN formPIN = new FormPIN())
 				if(formPIN.ShowDialog()!=DialogResult.OK)
